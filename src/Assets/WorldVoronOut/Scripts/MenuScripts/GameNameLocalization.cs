@@ -1,0 +1,14 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameNameLocalization : MonoBehaviour {
+	public Sprite spr;
+	// Use this for initialization
+	void Start () {
+		string systemLang = Application.systemLanguage.ToString();
+		if(systemLang == "Chinese"){
+			GetComponent<Image>().sprite = spr;
+			Destroy(GetComponent<Animator>());
+		}
+	}
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class StarButton : MonoBehaviour {
+	public void starButton(){
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ReplayButton : MonoBehaviour {
+	void Start () 
+    {
+	}
+	void Update () 
+    {
+	}
+}

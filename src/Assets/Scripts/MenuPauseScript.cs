@@ -31,3 +31,10 @@ public class MainMenuPause : MonoBehaviour {
 		return isHided;
 	}
 }
+
+public class MenuPauseScript : MonoBehaviour {
+	public void beginPauseAnimation() {
+		GameState.setPaused(false);
+		Destroy(this.gameObject);
+	}
+}

@@ -66,6 +66,7 @@ public class PlayerController : MonoBehaviour {
 
     private void EndLevel()
     {
+        ScoreCount = GetCurrentSessionPoints();
         if (MainMenu) {
 			if (isStartEndlessMode) {
 
@@ -1449,6 +1450,8 @@ public class PlayerController : MonoBehaviour {
 
         GameObject.Find("BackgroundFourth1").GetComponent<BackgroundMove>().Reset();
         GameObject.Find("BackgroundFourth2").GetComponent<BackgroundMove>().Reset();
+        GameObject.Find("CeilFirst").GetComponent<FirstCeilManager>().ResetFirstCeil();
+        GameObject.Find("CeilSecond").GetComponent<SecondCeilManager>().ResetSecondCeil();
         
         SetFirstPlayerIterationState(false);
         

@@ -4,7 +4,7 @@ public class EnemyKill : MonoBehaviour {
 	public EEE_KILL eeekill;
 	public Animator anim;
 	public E1_K e1;
-	public SawBehaviourScript sbs;
+	public Enemy3Behaviour sbs;
 	public Rigidbody2D en3RB;
 	private Vector2 zero = new Vector2();
 	public bool rest = false;

@@ -1,0 +1,43 @@
+using System.Diagnostics;
+using System.Globalization;
+using System.Text.RegularExpressions;
+
+// Runs the host (the game's start) as a player would: commands in, what it shows out.
+public class Game
+{
+	public readonly string Output;
+	public readonly string[] Shows;
+
+	public Game(string input, string prefs = null, string lang = "en_US.UTF-8")
+	{
+		var start = new ProcessStartInfo("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "host.dll") + "\"")
+		{
+			RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false,
+		};
+		start.Environment["PLAYERPREFS"] = prefs ?? Path.GetTempFileName();
+		start.Environment["LANG"] = lang;
+		using Process p = Process.Start(start);
+		p.StandardInput.Write(input.Replace("\t", ""));
+		p.StandardInput.Close();
+		Output = p.StandardOutput.ReadToEnd();
+		p.WaitForExit();
+		Shows = Output.Split("> show\n").Skip(1).ToArray();
+	}
+
+	// the value after `key` on the line of a show that starts with `line`
+	public static string Value(string show, string line, string key)
+	{
+		Match m = Regex.Match(show, "^" + Regex.Escape(line) + ".*?" + Regex.Escape(key) + " (\\([^)]*\\)|\"[^\"]*\"|\\S+)", RegexOptions.Multiline);
+		return m.Success ? m.Groups[1].Value.Trim('"') : null;
+	}
+	public static float Num(string show, string line, string key) => float.Parse(Value(show, line, key), CultureInfo.InvariantCulture);
+	public static (float x, float y) Pos(string show, string line, string key = "")
+	{
+		string[] v = Value(show, line, key).Trim('(', ')').Split(", ");
+		return (float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture));
+	}
+	public static string Text(string show, string path) => Value(show, "text \"" + path + "\"", "");
+
+	public const string Play = "send Player StartEndlessMode\nsend World startGame\nsend \"Main menu\" alphaOn false\nframes 30\n";
+	public const string Run = Play + "tap\nframes 2\n";
+}

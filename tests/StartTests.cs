@@ -1,0 +1,26 @@
+using Xunit;
+
+public class StartTests
+{
+	[Fact]
+	public void PlayFromTheMenu_TapAndRun_PointsGrowAndTheCameraFollows()
+	{
+		var g = new Game("show\n" + Game.Run + "frames 60\nshow\nframes 60\nshow\n");
+		Assert.Contains("text \"Main menu/MainMenuCanvas/PlayButton/PlayText\" \"Play\"", g.Shows[0]);
+		Assert.DoesNotContain("Exception", g.Output);
+		int first = int.Parse(Game.Text(g.Shows[1], "Main menu/ScreenComponentsCanvas_/LenText_"));
+		int second = int.Parse(Game.Text(g.Shows[2], "Main menu/ScreenComponentsCanvas_/LenText_"));
+		Assert.True(second > first && first > 0, $"{first} {second}");
+		var (px, _) = Game.Pos(g.Shows[2], "player");
+		var (cx, _) = Game.Pos(g.Shows[2], "camera");
+		Assert.Equal(px + 4, cx, 2);
+	}
+
+	[Fact]
+	public void ALongMenuAndARunUntilTheFall_EndInGameOverWithoutException()
+	{
+		var g = new Game("frames 3000\n" + Game.Run + "frames 900\nshow\n");
+		Assert.DoesNotContain("Exception", g.Output);
+		Assert.Contains("text \"Main menu/GameOverMenuCanvas/ScoreNum\"", g.Shows[0]);
+	}
+}

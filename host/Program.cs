@@ -153,6 +153,13 @@ public static class Program
 		return a;
 	}
 
+	static bool UnderWorld(GameObject g)
+	{
+		for (Transform t = g.transform.parent; t != null; t = t.parent)
+			if (t.CompareTag("WG")) return true;
+		return false;
+	}
+
 	static string F(float f) => f.ToString("0.00", CultureInfo.InvariantCulture);
 	static string V(Vector3 v) => "(" + F(v.x) + ", " + F(v.y) + ")";
 
@@ -181,6 +188,7 @@ public static class Program
 				+ (g.transform.localScale.x != 1 ? " scale " + V(g.transform.localScale) : ""));
 			Image i = g.GetComponent<Image>();
 			if (i) Console.WriteLine("image " + PathOf(g) + " sprite " + (i.sprite ? i.sprite.name : "none") + " alpha " + F(i.color.a * alpha)
+				+ (g.transform.localScale.x != 1 ? " scale " + V(g.transform.localScale) : "")
 				+ (g.transform is RectTransform rt && (rt.sizeDelta.x != 100 || rt.anchorMin.x != 0.5f) ? " size " + F(rt.sizeDelta.x) + "x" + F(rt.sizeDelta.y) + " anchors " + F(rt.anchorMin.x) + "-" + F(rt.anchorMax.x) : ""));
 			Button b = g.GetComponent<Button>();
 			if (b) Console.WriteLine("button " + PathOf(g) + " interactable " + b.interactable + a);
@@ -201,8 +209,8 @@ public static class Program
 				if (s.isPlaying) Console.WriteLine("sound " + PathOf(g) + " playing" + (s.mute ? " muted" : ""));
 			if (g.transform.parent == null && !g.GetComponent<Canvas>())
 				Console.WriteLine("root " + PathOf(g) + " " + V(g.transform.position));
-			else if (g.transform.parent != null && g.transform.parent.CompareTag("WG") && g.transform.position.x > -19)
-				Console.WriteLine("world " + PathOf(g) + " " + V(g.transform.position));
+			else if (UnderWorld(g) && g.transform.position.x > -19)
+				Console.WriteLine("world " + PathOf(g) + " " + V(g.transform.position) + (g.transform.eulerAngles.z != 0 ? " rotation " + F(g.transform.eulerAngles.z) : ""));
 		}
 		foreach (string d in GUI.drawn) Console.WriteLine("gui " + d);
 		foreach (var p in PlayerPrefs.All) Console.WriteLine("pref " + p.Key + " " + Convert.ToString(p.Value, CultureInfo.InvariantCulture));

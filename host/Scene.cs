@@ -187,7 +187,9 @@ public static class Scene
 		playText.str_ = "Играть";
 		playText.str_2 = "开始";
 		alpha.buttons = new[] { play };
-		Add<FirstTouchPanel>(UI("TutorialPanel", canvas));
+		GameObject tutorialPanel = UI("TutorialPanel", canvas);
+		Img(tutorialPanel);
+		Add<FirstTouchPanel>(tutorialPanel);
 		GameObject aboutImage = UI("AboutImage", canvas, -5, -4);
 		Img(aboutImage);
 		GameObject about = UI("AboutButton", aboutImage);

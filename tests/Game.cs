@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.Globalization;
 using System.Text.RegularExpressions;
+using Xunit;
 
 // Runs the host (the game's start) as a player would: commands in, what it shows out.
 public class Game
@@ -37,6 +38,23 @@ public class Game
 		return (float.Parse(v[0], CultureInfo.InvariantCulture), float.Parse(v[1], CultureInfo.InvariantCulture));
 	}
 	public static string Text(string show, string path) => Value(show, "text \"" + path + "\"", "");
+
+	// flies the camera ahead chunk by chunk (the player kept above the ceiling) until the world holds `target`,
+	// then plays the same again and puts the player on it
+	static readonly Dictionary<string, string> scans = new Dictionary<string, string>();
+	public static Game Meet(string target, string after, float dx = 0, float dy = 0, string before = "")
+	{
+		string Passes(int n) => string.Concat(Enumerable.Range(1, n).Select(i => $"move Player {i * 23} 8\nframes 40\nshow\n"));
+		string scan;
+		lock (scans)
+			if (!scans.TryGetValue(before, out scan)) scans[before] = scan = new Game(Play + before + Passes(60)).Output;
+		string[] shows = scan.Split("> show\n");
+		int pass = Array.FindIndex(shows, s => Regex.IsMatch(s, "^world \"World/" + target, RegexOptions.Multiline));
+		Assert.True(pass > 0, target + " never placed");
+		Match m = Regex.Match(shows[pass], "^world \"World/" + target + @"[^""]*"" \(([-\d.]+), ([-\d.]+)\)", RegexOptions.Multiline);
+		float x = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) + dx - 0.3f, y = float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) + dy;
+		return new Game(Play + before + Passes(pass) + string.Create(CultureInfo.InvariantCulture, $"move Player {x} {y}\n") + after);
+	}
 
 	public const string Play = "send Player StartEndlessMode\nsend World startGame\nsend \"Main menu\" alphaOn false\nframes 30\n";
 	public const string Run = Play + "tap\nframes 2\n";

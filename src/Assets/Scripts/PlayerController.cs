@@ -180,7 +180,7 @@ public class PlayerController : MonoBehaviour {
 
     private void BlackHoleCollision(string tag)
     {
-        if (tag == "BlackHole")
+        if (tag == "BlackHole" && !GetPlayerDiedFromEnemyState())
         {
             Invoke("OnDest", 4.5f);
             OverComeDistance();

@@ -210,7 +210,8 @@ public static class Program
 			if (g.transform.parent == null && !g.GetComponent<Canvas>())
 				Console.WriteLine("root " + PathOf(g) + " " + V(g.transform.position));
 			else if (UnderWorld(g) && g.transform.position.x > -19)
-				Console.WriteLine("world " + PathOf(g) + " " + V(g.transform.position) + (g.transform.eulerAngles.z != 0 ? " rotation " + F(g.transform.eulerAngles.z) : ""));
+				Console.WriteLine("world " + PathOf(g) + " " + V(g.transform.position) + (g.transform.eulerAngles.z != 0 ? " rotation " + F(g.transform.eulerAngles.z) : "")
+					+ (g.transform.localScale.x != 1 ? " scale " + V(g.transform.localScale) : ""));
 		}
 		foreach (string d in GUI.drawn) Console.WriteLine("gui " + d);
 		foreach (var p in PlayerPrefs.All) Console.WriteLine("pref " + p.Key + " " + Convert.ToString(p.Value, CultureInfo.InvariantCulture));

@@ -42,9 +42,11 @@ public class Game
 	// flies the camera ahead chunk by chunk (the player kept above the ceiling) until the world holds `target`,
 	// then plays the same again and puts the player on it
 	static readonly Dictionary<string, string> scans = new Dictionary<string, string>();
-	public static Game Meet(string target, string after, float dx = 0, float dy = 0, string before = "")
+	public static string Passes(int from, int to) => string.Concat(Enumerable.Range(from, to - from + 1).Select(i => $"move Player {i * 23} 8\nframes 40\nshow\n"));
+	public static Game Meet(string target, string after, float dx = 0, float dy = 0, string before = "") => Meet(target, pass => after, dx, dy, before);
+	public static Game Meet(string target, Func<int, string> after, float dx = 0, float dy = 0, string before = "")
 	{
-		string Passes(int n) => string.Concat(Enumerable.Range(1, n).Select(i => $"move Player {i * 23} 8\nframes 40\nshow\n"));
+		string Passes(int n) => Game.Passes(1, n);
 		string scan;
 		lock (scans)
 			if (!scans.TryGetValue(before, out scan)) scans[before] = scan = new Game(Play + before + Passes(60)).Output;
@@ -53,7 +55,7 @@ public class Game
 		Assert.True(pass > 0, target + " never placed");
 		Match m = Regex.Match(shows[pass], "^world \"World/" + target + @"[^""]*"" \(([-\d.]+), ([-\d.]+)\)", RegexOptions.Multiline);
 		float x = float.Parse(m.Groups[1].Value, CultureInfo.InvariantCulture) + dx - 0.3f, y = float.Parse(m.Groups[2].Value, CultureInfo.InvariantCulture) + dy;
-		return new Game(Play + before + Passes(pass) + string.Create(CultureInfo.InvariantCulture, $"move Player {x} {y}\n") + after);
+		return new Game(Play + before + Passes(pass) + string.Create(CultureInfo.InvariantCulture, $"move Player {x} {y}\n") + after(pass));
 	}
 
 	public const string Play = "send Player StartEndlessMode\nsend World startGame\nsend \"Main menu\" alphaOn false\nframes 30\n";

@@ -27,6 +27,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.time += 1f / 60f;
+			Input.BeginFrame();
 			List<MonoBehaviour> all = Behaviours();
 			StartAll(all);
 			Time.inFixed = true;

@@ -30,12 +30,13 @@ namespace UnityEngine
 		internal static Event TapEvent() => tap.HasValue
 			? new Event { isMouse = true, type = EventType.MouseDown, clickCount = clicks, mousePosition = tap.Value }
 			: new Event { type = EventType.Repaint };
-		internal static void EndFrame()
+		internal static void BeginFrame()
 		{
 			tap = pending;
 			clicks = pendingClicks;
 			pending = null;
 		}
+		internal static void EndFrame() => tap = null;
 		public static bool GetMouseButtonDown(int button) => button == 0 && tap.HasValue;
 		public static bool GetKey(KeyCode key) => false;
 	}

@@ -123,15 +123,10 @@ public static class Program
 	{
 		GameObject g = Named(w[1]);
 		if (g == null) return;
-		object arg = null;
-		if (w.Count > 3)
-		{
-			string a = w[3];
-			if (bool.TryParse(a, out bool b)) arg = b;
-			else if (int.TryParse(a, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i)) arg = i;
-			else if (float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out float f)) arg = f;
-			else arg = a;
-		}
+		object[] args = w.Skip(3).Select(a => bool.TryParse(a, out bool b) ? b
+			: int.TryParse(a, NumberStyles.Integer, CultureInfo.InvariantCulture, out int i) ? i
+			: float.TryParse(a, NumberStyles.Float, CultureInfo.InvariantCulture, out float f) ? f : (object)a).ToArray();
+		object arg = args.Length == 0 ? null : args.Length == 1 ? args[0] : args;
 		if (Engine.Send(g, w[2], arg) == 0) Console.WriteLine("no method " + w[2] + " on " + w[1]);
 	}
 

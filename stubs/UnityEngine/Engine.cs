@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -89,7 +90,7 @@ namespace UnityEngine
 			if (methods.TryGetValue((type, name), out MethodInfo m)) return m;
 			for (Type t = type; m == null && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
 				foreach (MethodInfo mi in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (mi.Name == name && mi.GetParameters().Length <= 1) { m = mi; break; }
+					if (mi.Name == name) { m = mi; break; }
 			return methods[(type, name)] = m;
 		}
 
@@ -99,7 +100,9 @@ namespace UnityEngine
 			MethodInfo m = Method(mb.GetType(), name);
 			if (m == null) return false;
 			ParameterInfo[] ps = m.GetParameters();
-			object[] args = ps.Length == 0 ? null : new[] { Arg(arg, ps[0].ParameterType) };
+			object[] given = arg as object[] ?? new[] { arg };
+			if (ps.Length > 1 && given.Length != ps.Length) return false;
+			object[] args = ps.Length == 0 ? null : ps.Select((p, i) => Arg(given[i], p.ParameterType)).ToArray();
 			try { m.Invoke(mb, args); }
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException); }
 			return true;
@@ -112,7 +115,7 @@ namespace UnityEngine
 			catch (Exception) { return type.IsValueType ? Activator.CreateInstance(type) : null; }
 		}
 
-		// SendMessage: the method on every behaviour of the object; how many had it
+		// SendMessage: the method on every behaviour of the object (the host may give several arguments); how many had it
 		public static int Send(GameObject g, string name, object arg)
 		{
 			int n = 0;

@@ -106,12 +106,13 @@ namespace UnityEngine
 		public static Vector2 gravity = new Vector2(0, -9.81f);
 		static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
 
-		static List<Collider2D> Colliders()
+		static List<Collider2D> Colliders(List<Rigidbody2D> bodies = null)
 		{
 			var list = new List<Collider2D>();
 			foreach (GameObject g in Engine.FindAllActive(g => true))
 				foreach (Component c in g.components)
 					if (c is Collider2D col && col.enabled) list.Add(col);
+					else if (c is Rigidbody2D rb) bodies?.Add(rb);
 			return list;
 		}
 
@@ -123,13 +124,8 @@ namespace UnityEngine
 
 		internal static void Step(float dt)
 		{
-			List<Collider2D> cols = Colliders();
 			var bodies = new List<Rigidbody2D>();
-			foreach (GameObject g in Engine.FindAllActive(g => true))
-			{
-				var rb = g.GetComponent<Rigidbody2D>();
-				if (rb) bodies.Add(rb);
-			}
+			List<Collider2D> cols = Colliders(bodies);
 			foreach (Rigidbody2D rb in bodies) rb.Step(dt);
 
 			var owner = new Dictionary<Collider2D, Rigidbody2D>();

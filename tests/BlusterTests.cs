@@ -8,7 +8,7 @@ public class BlusterTests
 	static int Bonus(string show) => (int)Game.Num(show, "player", "points") - (int)(Game.Pos(show, "player").x + 2.25f);
 
 	[Fact]
-	public void AShot_KillsTheEnemyItMeets_ForTenPoints_ThenItsSkullFliesToTheCounterForOne_AndTheEnemyIsRestoredWhenPlacedAgain()
+	public void AShot_KillsTheEnemyItMeets_ForTenPoints_ThenItsSkullFliesToTheCounterForOne_AndTheEnemyIsRestoredWhenPlacedAgain_EveryPartOfIt()
 	{
 		var g = Game.Meet("Enemy1Holder\\(Clone\\)/Thorn", pass => $"press {Fire}\nframes 2\nshow\nframes 8\nshow\nframes 25\nshow\nframes 150\nshow\n" + Game.Passes(pass + 1, pass + 25), dx: -2.5f);
 		string[] s = g.Shows.Skip(g.Shows.Length - 29).ToArray();
@@ -24,6 +24,11 @@ public class BlusterTests
 		Assert.Contains("anim \"Main menu/ScreenComponentsCanvas_/LenText_\" isOn", s[3]);
 		Assert.DoesNotContain("Skull", s[3]);
 		Assert.Contains(s.Skip(4), p => p.Contains("world \"World/Enemy1Holder(Clone)/Thorn\"") && !p.Contains("Thorn\" isOn"));
+
+		// point-blank between two pins of one holder: both die, and both are restored when it is placed again
+		var pins = Game.Meet("Enemy2Holder\\(Clone\\)/Pin1", pass => $"press {Fire}\nframes 2\nshow\nmove Player {pass * 23} 8\n" + Game.Passes(pass + 1, pass + 25), dx: -0.9f);
+		Assert.Contains("Pin2\" isOn", pins.Shows[^26]);
+		Assert.Contains(pins.Shows.TakeLast(25), p => !p.Contains("Pin2\" isOn"));
 	}
 
 	[Fact]

@@ -152,7 +152,7 @@ namespace UnityEngine
 			foreach (Transform child in g.t.children) MarkAsset(child.go);
 		}
 
-		static void Walk(GameObject g, bool activeOnly, List<GameObject> into)
+		internal static void Walk(GameObject g, bool activeOnly, List<GameObject> into)
 		{
 			if (g.destroyed || activeOnly && !g.self) return;
 			into.Add(g);

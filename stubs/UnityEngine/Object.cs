@@ -2,6 +2,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -106,9 +107,12 @@ namespace UnityEngine
 			}
 			return default;
 		}
-
-		public void SendMessage(string methodName) => Engine.Send(this, methodName, null);
-		public void SendMessage(string methodName, object value) => Engine.Send(this, methodName, value);
+		public T[] GetComponentsInChildren<T>()
+		{
+			List<GameObject> all = new List<GameObject>();
+			if (activeInHierarchy) Engine.Walk(this, true, all);
+			return all.SelectMany(g => g.components.OfType<T>()).ToArray();
+		}
 
 		// name, or a path from a root when it holds '/'; active objects only
 		public static GameObject Find(string name)
@@ -135,6 +139,7 @@ namespace UnityEngine
 		public T GetComponent<T>() => go.GetComponent<T>();
 		public Component GetComponent(string type) => go.GetComponent(type);
 		public T GetComponentInChildren<T>() => go.GetComponentInChildren<T>();
+		public T[] GetComponentsInChildren<T>() => go.GetComponentsInChildren<T>();
 	}
 
 	public class Behaviour : Component

@@ -4,15 +4,13 @@ public class EEE_KILL : MonoBehaviour {
 	private const float HARD_MOTION_AMPLITUDE = 1f;
 	private const float HARD_MOTION_SPEED = 2f;
 
-	private EnemyKill enemyKill;
 	private RectTransform lenText_;
 	private bool isHardMotion = false;
 	private float motionTime;
 	private float motionOffset;
 
 	public void rest(){
-		if(!enemyKill) enemyKill = GetComponentInChildren<EnemyKill>();
-		enemyKill.rest = true;
+		foreach(EnemyKill enemyKill in GetComponentsInChildren<EnemyKill>()) enemyKill.rest = true;
 		isHardMotion = false;
 	}
 

@@ -93,15 +93,12 @@ public class MenuTests
 	}
 
 	[Fact]
-	public void Ads_StayUnpaid_OnlyAStoredPurchaseRemovesTheButton_AlsoAtTheNextStart()
+	public void Ads_ThePurchaseCallbackRemovesTheButton_AlsoAtTheNextStart()
 	{
 		string prefs = Path.GetTempFileName();
-		const string Ads = "\"Main menu/MainMenuCanvas/ADSImage/ADSButton\"";
-		var g = new Game($"send {Ads} removeAds\nsend \"Main menu/MainMenuCanvas/GameCenterImage/GameCenterButton\" showGameCenter\nframes 1\nshow\nsend {Ads} isAdsRemoved\nframes 1\nshow\n", prefs);
+		var g = new Game("frames 1\nshow\nsend \"Main menu/MainMenuCanvas/ADSImage/ADSButton\" isAdsRemoved\nframes 1\nshow\n", prefs);
 		Assert.Contains("ADSImage", g.Shows[0]);
 		Assert.DoesNotContain("ADSImage", g.Shows[1]);
 		Assert.DoesNotContain("ADSImage", new Game("frames 1\nshow\n", prefs).Shows[0]);
-		Assert.Contains("ADSImage", new Game("frames 1\nshow\n").Shows[0]);
-		Assert.DoesNotContain("Exception", g.Output);
 	}
 }

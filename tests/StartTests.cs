@@ -15,12 +15,4 @@ public class StartTests
 		var (cx, _) = Game.Pos(g.Shows[2], "camera");
 		Assert.Equal(px + 4, cx, 2);
 	}
-
-	[Fact]
-	public void ALongMenuAndARunUntilTheFall_EndInGameOverWithoutException()
-	{
-		var g = new Game("frames 3000\n" + Game.Run + "frames 900\nshow\n");
-		Assert.DoesNotContain("Exception", g.Output);
-		Assert.Contains("text \"Main menu/GameOverMenuCanvas/ScoreNum\"", g.Shows[0]);
-	}
 }

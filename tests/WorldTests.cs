@@ -49,8 +49,12 @@ public class WorldTests
 	[Fact]
 	public void Enemies_Meteors_AndBlackHoles_MoveOnTheirOwn()
 	{
+		// pins and saws before the hard motion (past a thousand points) moves them too
+		var early = Enumerable.Range(0, 40).SelectMany(Changed).ToHashSet();
+		Assert.Contains("Enemy2Holder/Pin1", early);
+		Assert.Contains("Enemy3Holder/Saw", early);
 		var changed = Enumerable.Range(0, flight.Value.Shows.Length / 2).SelectMany(Changed).ToHashSet();
-		foreach (string p in new[] { "Enemy2Holder/Pin1", "Enemy3Holder/Saw", "Enemy4Holder", "Platform_3/Meteor", "BlackHole/OutPart" })
+		foreach (string p in new[] { "Enemy4Holder", "Platform_3/Meteor", "BlackHole/OutPart" })
 			Assert.Contains(p, changed);
 		Assert.Contains(changed, p => p.StartsWith("Enemy5Holder/Wind"));
 		Assert.Contains(flight.Value.Shows, s => s.Contains("anim \"World/Enemy4Holder(Clone)\" state Lights"));

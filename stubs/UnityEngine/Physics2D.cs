@@ -91,14 +91,12 @@ namespace UnityEngine
 		public Collider2D collider { get; internal set; }
 		public GameObject gameObject => collider.gameObject;
 		public Transform transform => collider.transform;
-		public Rigidbody2D rigidbody => collider.attachedRigidbody;
 	}
 
 	public struct RaycastHit2D
 	{
 		public Collider2D collider { get; internal set; }
 		public Vector2 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics2D
@@ -207,7 +205,7 @@ namespace UnityEngine
 				if (hit.collider == null || t0 < best)
 				{
 					best = t0;
-					hit = new RaycastHit2D { collider = c, point = origin + d * t0, distance = t0 };
+					hit = new RaycastHit2D { collider = c, point = origin + d * t0 };
 				}
 			}
 			return hit;

@@ -41,7 +41,7 @@ namespace UnityEngine
 		public static bool GetKey(KeyCode key) => false;
 	}
 
-	public enum EventType { MouseDown = 0, MouseUp = 1, Repaint = 7, Layout = 8, [Obsolete] mouseDown = 0 }
+	public enum EventType { MouseDown = 0, Repaint = 7, [Obsolete] mouseDown = 0 }
 
 	public class Event
 	{

@@ -65,9 +65,10 @@ public class LifeTests
 	}
 
 	[Fact]
-	public void Replay_StartsANewRunFromTheStart()
+	public void Replay_StartsANewRunFromTheStart_InTheSameMode_WithItsOwnLiveStars()
 	{
-		var g = new Game(Game.Run + "move Player 75 -6.4\nframes 150\nsend \"" + Over.TrimEnd('/') + "\" replayGameOverAlphaOn\nframes 60\nshow\ntap\nframes 60\nshow\n");
+		var g = new Game(Game.Run + "move Player 1450 8\nframes 40\nmove Player 1450 -6.4\nframes 150\nsend \"" + Over.TrimEnd('/') + "\" replayGameOverAlphaOn\nframes 60\nshow\ntap\nframes 60\nshow\n"
+			+ "move Player 720 8\nframes 40\nshow\nmove Player 1500 -6.4\nframes 150\nshow\n");
 		string s = g.Shows[0];
 		Assert.Equal("(-2.25, -3.76)", Game.Value(s, "player", ""));
 		Assert.Equal("0", Game.Text(s, "Main menu/ScreenComponentsCanvas_/LenText_"));
@@ -81,6 +82,9 @@ public class LifeTests
 		Assert.True(int.Parse(Game.Text(s, "Main menu/ScreenComponentsCanvas_/LenText_")) > 0);
 		Assert.Equal(0, Game.Pos(s, "root \"CeilFirst\"").x);
 		Assert.Equal(20, Game.Pos(s, "root \"CeilSecond\"").x);
+		Assert.Contains("root \"LiveStar(Clone)\"", g.Shows[2]);
+		s = g.Shows[3];
+		Assert.Equal(Game.Text(s, Over + "ScoreNum"), Game.Value(s, "pref BestEndlessScore", ""));
 	}
 
 	[Fact]

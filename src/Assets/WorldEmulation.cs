@@ -1607,11 +1607,12 @@ public class WorldEmulation : MonoBehaviour {
 		setFirstPanels();
 
 		LiveStar.SetActive(false);
+		AS = MAX_COUNT_LIVE;
 	}
 
 	public void resetOnly(){
-		AS = plCon.GetCurrentSessionPoints()/MAX_COUNT_LIVE*MAX_COUNT_LIVE+MAX_COUNT_LIVE;
-
 		startGame();
+
+		AS = plCon.GetCurrentSessionPoints()/MAX_COUNT_LIVE*MAX_COUNT_LIVE+MAX_COUNT_LIVE;
 	}
 }

@@ -1495,6 +1495,7 @@ public class PlayerController : MonoBehaviour {
         SetFixedAngleState(true);
         SetKinematicState(false);
         this.transform.position = new Vector2(-2.25f, -3.76f);
+        SetPlayerPos(this.transform.position);
         this.GetComponent<Rigidbody2D>().velocity = new Vector2(0.0f, 0.0f);
         SetTransformRotation(new Vector3(0.0f, 0.0f, 0.0f));
         this.GetComponent<Rigidbody2D>().drag = 0.3f;
@@ -1516,9 +1517,6 @@ public class PlayerController : MonoBehaviour {
         isAllowPlay = true;
 
         LandToRunStartTime = 0f;
-
-        isStartEndlessMode = false;
-        isStartTimeMode = false;
 
         isBlockAllAnimExceptFatal = false;
 

@@ -95,18 +95,7 @@ namespace UnityEngine
 			return default;
 		}
 		public Component GetComponent(string type) => components.Find(c => c.GetType().Name == type);
-		public T GetComponentInChildren<T>()
-		{
-			if (!activeInHierarchy) return default;
-			T found = GetComponent<T>();
-			if (found != null) return found;
-			foreach (Transform child in t.children)
-			{
-				found = child.go.GetComponentInChildren<T>();
-				if (found != null) return found;
-			}
-			return default;
-		}
+		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
 		public T[] GetComponentsInChildren<T>()
 		{
 			List<GameObject> all = new List<GameObject>();

@@ -37,7 +37,9 @@ namespace UnityEngine
 
 	public class CanvasGroup : Behaviour
 	{
-		public float alpha = 1;
+		float a = 1;
+		// kept in 0..1 as Unity does
+		public float alpha { get => a; set => a = System.Math.Clamp(value, 0, 1); }
 		public bool interactable = true;
 	}
 

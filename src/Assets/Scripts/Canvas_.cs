@@ -18,13 +18,13 @@ public class Canvas_ : MonoBehaviour {
 		if(isChangeAlpha) {
 			if(isAlphaOn) {
 				canvasGroup.alpha += step;
-				if(canvasGroup.alpha > 1) {
+				if(canvasGroup.alpha >= 1) {
 					canvasGroup.alpha = 1;
 					isChangeAlpha = false;
 				}
 			} else {
 				canvasGroup.alpha -= step;
-				if(canvasGroup.alpha < 0) {
+				if(canvasGroup.alpha <= 0) {
 					canvasGroup.alpha = 0;
 					isChangeAlpha = false;
 					gameObject.SetActive(false);

@@ -84,7 +84,7 @@ public class MainMenuAlphaScript : MonoBehaviour {
 		if(isChangeAlpha) {
 			if(isAlphaOn) {
 				canvasGroup.alpha += step;
-				if(canvasGroup.alpha > 1) {
+				if(canvasGroup.alpha >= 1) {
 					canvasGroup.alpha = 1;
 					isChangeAlpha = false;
 					manageButtonsOn(true);
@@ -94,7 +94,7 @@ public class MainMenuAlphaScript : MonoBehaviour {
 				}
 			} else {
 				canvasGroup.alpha -= step;
-				if(canvasGroup.alpha < 0) {
+				if(canvasGroup.alpha <= 0) {
 					for (int i = 0; i < buttons.Length; i++) {
 						buttons[i].SetActive(false);
 					}

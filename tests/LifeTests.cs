@@ -51,16 +51,17 @@ public class LifeTests
 	public void GameOver_ShowsTheScoreAndBest_SavesTheBestOfItsMode_AndAddsToTheSweets()
 	{
 		string prefs = Path.GetTempFileName();
-		string first = new Game(Game.Run + Fall + "show\n", prefs).Shows[0];
-		string second = new Game(Game.Run.Replace("StartEndlessMode", "StartTimeMode") + "move Player 10 -6.4\nframes 150\nshow\n", prefs).Shows[0];
+		string first = new Game(Game.Run.Replace("StartEndlessMode", "StartTimeMode") + Fall + "show\n", prefs).Shows[0];
+		string second = new Game(Game.Run + "move Player 10 -6.4\nframes 150\nshow\n", prefs).Shows[0];
 		int a = int.Parse(Game.Text(first, Over + "ScoreNum")), b = int.Parse(Game.Text(second, Over + "ScoreNum"));
 		Assert.True(a > b && b > 0);
 		Assert.Equal(a.ToString(), Game.Text(first, Over + "BestNum"));
-		Assert.Equal(a.ToString(), Game.Text(second, Over + "BestNum"));
+		// the longer time run is no endless record
+		Assert.Equal(b.ToString(), Game.Text(second, Over + "BestNum"));
 		Assert.Equal("0.00", Game.Value(first, "text \"Main menu/ScreenComponentsCanvas_/LenText_\"", "alpha"));
-		Assert.Equal(a.ToString(), Game.Value(second, "pref BestEndlessScore", ""));
-		Assert.Equal(b.ToString(), Game.Value(second, "pref BestTimeScore", ""));
-		Assert.Equal(a.ToString(), Game.Value(second, "pref Final Endless Max Distance", ""));
+		Assert.Equal(b.ToString(), Game.Value(second, "pref BestEndlessScore", ""));
+		Assert.Equal(a.ToString(), Game.Value(second, "pref BestTimeScore", ""));
+		Assert.Equal(b.ToString(), Game.Value(second, "pref Final Endless Max Distance", ""));
 		Assert.Equal((a + b).ToString(), Game.Value(second, "pref Summary Score", ""));
 	}
 

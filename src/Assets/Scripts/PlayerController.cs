@@ -1618,7 +1618,7 @@ public class PlayerController : MonoBehaviour {
 
     private void MaxDistance()
     {
-        if (GetCurrentSessionPoints() > PlayerPrefs.GetFloat("Final Endless Max Distance"))
+        if (isStartEndlessMode && GetCurrentSessionPoints() > PlayerPrefs.GetFloat("Final Endless Max Distance"))
         {
             PlayerPrefs.SetFloat("Final Endless Max Distance", GetCurrentSessionPoints());
         }

@@ -47,7 +47,7 @@ public class WorldTests
 	}
 
 	[Fact]
-	public void Enemies_Meteors_AndBlackHoles_MoveOnTheirOwn()
+	public void Enemies_Meteors_AndBlackHoles_MoveOnTheirOwn_AMeteorTurnsBackAtTheBound()
 	{
 		// pins and saws before the hard motion (past a thousand points) moves them too
 		var early = Enumerable.Range(0, 40).SelectMany(Changed).ToHashSet();
@@ -58,5 +58,10 @@ public class WorldTests
 			Assert.Contains(p, changed);
 		Assert.Contains(changed, p => p.StartsWith("Enemy5Holder/Wind"));
 		Assert.Contains(flight.Value.Shows, s => s.Contains("anim \"World/Enemy4Holder(Clone)\" state Lights"));
+		// the camera held where a meteor flies down: it turns back at the bound
+		var meteor = new Game(Game.Play + Game.Passes(1, 21).Replace("show\n", "") + string.Concat(Enumerable.Repeat("move Player 483 8\nframes 20\nshow\n", 40)))
+			.Shows.SelectMany(World).Where(o => o.path.EndsWith("/Meteor")).Select(o => o.y).ToList();
+		Assert.Contains(meteor, y => y < -7);
+		Assert.All(meteor, y => Assert.InRange(y, -7.7f, 7.7f));
 	}
 }

@@ -117,7 +117,7 @@ public class MeteorsMovement : MonoBehaviour
     {
         Vector3 x = gameObject.transform.position;
 
-        if (x.y > 7.6f || gameObject.transform.position.y < -7.6f)
+        if ((x.y > 7.6f && GetDesiredVelocity().y > 0) || (gameObject.transform.position.y < -7.6f && GetDesiredVelocity().y < 0))
         {
             SetDesiredVelocity(-GetDesiredVelocity());
         }

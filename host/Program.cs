@@ -89,7 +89,7 @@ public static class Program
 					break;
 			}
 		}
-		catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException)
+		catch (Exception e) when (e is FormatException || e is ArgumentOutOfRangeException || e is OverflowException)
 		{
 			Console.WriteLine("bad arguments: " + line.Trim());
 		}

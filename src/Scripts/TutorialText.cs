@@ -20,6 +20,7 @@ public class TutorialText : MonoBehaviour {
         rt = GetComponent<RectTransform>();
 
         sl = Application.systemLanguage.ToString();
+        if (sl.StartsWith("Chinese")) sl = "Chinese";
 
         if (sl == "Russian")
         {

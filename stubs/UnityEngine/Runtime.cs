@@ -76,7 +76,7 @@ namespace UnityEngine
 		public static int height => 720;
 	}
 
-	public enum SystemLanguage { Chinese = 6, English = 10, Russian = 30 }
+	public enum SystemLanguage { English = 10, Russian = 30, ChineseSimplified = 40 }
 	public enum RuntimePlatform { Android = 11, LinuxPlayer = 13 }
 	public enum LogType { Error, Assert, Warning, Log, Exception }
 
@@ -86,13 +86,13 @@ namespace UnityEngine
 		internal static LogCallback logCallback;
 		public static int targetFrameRate { get; set; }
 		public static RuntimePlatform platform => RuntimePlatform.LinuxPlayer;
-		// from the setting LANG: ru -> Russian, zh -> Chinese, else English
+		// from the setting LANG: ru -> Russian, zh -> ChineseSimplified (as a phone reports it), else English
 		public static SystemLanguage systemLanguage
 		{
 			get
 			{
 				string lang = Environment.GetEnvironmentVariable("LANG") ?? "";
-				return lang.StartsWith("ru") ? SystemLanguage.Russian : lang.StartsWith("zh") ? SystemLanguage.Chinese : SystemLanguage.English;
+				return lang.StartsWith("ru") ? SystemLanguage.Russian : lang.StartsWith("zh") ? SystemLanguage.ChineseSimplified : SystemLanguage.English;
 			}
 		}
 		public static void Quit() => Environment.Exit(0);

@@ -444,7 +444,7 @@ public class PlayerController : MonoBehaviour {
                 ForegroundLegsAnimator.SetBool ("isStartForegroundLegsRunAnim", false);
                 ForegroundLegsAnimator.SetBool ("isStartForegroundLegsJumpAnim", false);
 
-                SawCuttingAnimator.SetBool(AnimName, false);                
+                SawCuttingAnimator.SetBool("isStartSawCuttingAnim", false);                
                 FlipperMainObj.gameObject.SetActive(true);
 
                 SawCuttingObj.gameObject.SetActive(false);
@@ -836,7 +836,7 @@ public class PlayerController : MonoBehaviour {
                 this.GetComponent<Rigidbody2D>().velocity = new Vector2 (GetVelocityInAir() * 1f, 0);
             }
 
-            if (GetVelocityInAir() >= 7.0f) 
+            if (GetVelocityInAir() > 7.5f) 
             {
                 this.GetComponent<Rigidbody2D>().velocity = new Vector2 (7.0f, 0);
             }

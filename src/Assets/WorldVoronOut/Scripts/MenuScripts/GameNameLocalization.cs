@@ -6,7 +6,7 @@ public class GameNameLocalization : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		string systemLang = Application.systemLanguage.ToString();
-		if(systemLang == "Chinese"){
+		if(systemLang.StartsWith("Chinese")){
 			GetComponent<Image>().sprite = spr;
 			Destroy(GetComponent<Animator>());
 		}

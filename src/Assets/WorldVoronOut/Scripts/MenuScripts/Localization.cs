@@ -10,7 +10,7 @@ public class Localization : MonoBehaviour {
 		if(systemLang == "Russian"){
 		t.text = str_;
 		t.font = Resources.Load<Font>("Font_Rus");
-		} else if(systemLang == "Chinese"){
+		} else if(systemLang.StartsWith("Chinese")){
 		t.text = str_2;
 		t.font = Resources.Load<Font>("Font_Ch");
 		}

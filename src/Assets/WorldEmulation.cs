@@ -2,7 +2,7 @@ using UnityEngine;
 using UI  = UnityEngine.UI;
 
 public class WorldEmulation : MonoBehaviour {
-	private const int _UART_UNT = 12;
+	private const int POOL_SIZE = 12;
 	private const int MAX_COUNT_LIVE = 700;
 
 	private struct DATA{
@@ -85,20 +85,20 @@ public class WorldEmulation : MonoBehaviour {
 	private GameObject LiveStar;
 	private BonusBehaviour LiveStarBB;
 	//===============================
-	private int er4242____1 = _UART_UNT;
-	private int er4242____2 = _UART_UNT;
-	private int er4242____3 = _UART_UNT;
-	private int er4242____4 = _UART_UNT;
-	private int er4242____5 = _UART_UNT;
-	private int er4242____6 = _UART_UNT;
-	private int er4242____B = _UART_UNT;
-	private int er4242____7 = 6;
-	private int er4242_______1 = _UART_UNT;
-	private int er4242_______2 = _UART_UNT;
-	private int er4242_______3 = _UART_UNT;
-	private int er4242_______4 = _UART_UNT;
-	private int er4242_______5 = _UART_UNT;
-	private int er4242_______6 = _UART_UNT;
+	private int lastFreeE1 = POOL_SIZE;
+	private int lastFreeE2 = POOL_SIZE;
+	private int lastFreeE3 = POOL_SIZE;
+	private int lastFreeE4 = POOL_SIZE;
+	private int lastFreeE5 = POOL_SIZE;
+	private int lastFreeE6 = POOL_SIZE;
+	private int lastFreeB = POOL_SIZE;
+	private int lastFreeE7 = 6;
+	private int lastFreePL1 = POOL_SIZE;
+	private int lastFreePL2 = POOL_SIZE;
+	private int lastFreePL3 = POOL_SIZE;
+	private int lastFreePL4 = POOL_SIZE;
+	private int lastFreePL5 = POOL_SIZE;
+	private int lastFreePL6 = POOL_SIZE;
 
 	private int[] getResIndex;
 	private int returnResIndex;
@@ -123,12 +123,12 @@ public class WorldEmulation : MonoBehaviour {
 
 //...............................................................................
 		//-------Enemy1Holder
-		EK1 = new EEE_KILL[_UART_UNT];
+		EK1 = new EEE_KILL[POOL_SIZE];
 
-		E1 = new GameObject[_UART_UNT];
+		E1 = new GameObject[POOL_SIZE];
 		Object Enemy1Holder = Resources.Load("Enemy1Holder");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			E1[i] = Instantiate(Enemy1Holder, stPos, stRot) as GameObject;
 			EK1[i]= E1[i].GetComponent<EEE_KILL>();
 
@@ -137,12 +137,12 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		// ---------Enemy2Holder
-		EK2 = new EEE_KILL[_UART_UNT];
+		EK2 = new EEE_KILL[POOL_SIZE];
 
-		E2 = new GameObject[_UART_UNT];
+		E2 = new GameObject[POOL_SIZE];
 		Object Enemy2Holder = Resources.Load("Enemy2Holder");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			E2[i] = Instantiate(Enemy2Holder, stPos, stRot) as GameObject;
 			EK2[i]= E2[i].GetComponent<EEE_KILL>();
 
@@ -152,12 +152,12 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//----------Enemy3Holder
-		EK3 = new EEE_KILL[_UART_UNT];
+		EK3 = new EEE_KILL[POOL_SIZE];
 
-		E3 = new GameObject[_UART_UNT];
+		E3 = new GameObject[POOL_SIZE];
 		Object Enemy3Holder = Resources.Load("Enemy3Holder");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			E3[i] = Instantiate(Enemy3Holder, stPos, stRot) as GameObject;
 			EK3[i]= E3[i].GetComponent<EEE_KILL>();
 
@@ -166,32 +166,32 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//----------Enemy4Holder
-		E4 = new GameObject[_UART_UNT];
+		E4 = new GameObject[POOL_SIZE];
 		Object Enemy4Holder = Resources.Load("Enemy4Holder");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			E4[i] = Instantiate(Enemy4Holder, stPos, stRot) as GameObject;
 			E4[i].transform.SetParent(parObj, false);
 			E4[i].SetActive(false);
 		}
 
 		//----------Enemy5Holder
-		E5 = new GameObject[_UART_UNT];
+		E5 = new GameObject[POOL_SIZE];
 		Object Enemy5Holder = Resources.Load("Enemy5Holder");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			E5[i] = Instantiate(Enemy5Holder, stPos, stRot) as GameObject;
 			E5[i].transform.SetParent(parObj, false);
 			E5[i].SetActive(false);
 		}
 
 		//----------Enemy6Holder
-		EK6 = new EEE_KILL[_UART_UNT];
+		EK6 = new EEE_KILL[POOL_SIZE];
 
-		E6 = new GameObject[_UART_UNT];
+		E6 = new GameObject[POOL_SIZE];
 		Object Enemy6Holder = Resources.Load("Enemy6Holder");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			E6[i] = Instantiate(Enemy6Holder, stPos, stRot) as GameObject;
 			EK6[i]= E6[i].GetComponent<EEE_KILL>();
 
@@ -200,10 +200,10 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//----------BonusHolder
-		B  = new GameObject[_UART_UNT];
+		B  = new GameObject[POOL_SIZE];
 		Object BonusHolder = Resources.Load("Bonus");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			B[i] = Instantiate(BonusHolder, stPos, stRot) as GameObject;
 			B[i].transform.SetParent(parObj, false);
 			B[i].SetActive(false);
@@ -220,12 +220,12 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//---------Platform_0
-		RM1 = new ResetMeteors[_UART_UNT];
+		RM1 = new ResetMeteors[POOL_SIZE];
 
-		PL1 = new GameObject[_UART_UNT];
+		PL1 = new GameObject[POOL_SIZE];
 		Object Platform_0 = Resources.Load("Platform_0");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			PL1[i] = Instantiate(Platform_0) as GameObject;
 			RM1[i] = PL1[i].GetComponent<ResetMeteors>();
 
@@ -234,12 +234,12 @@ public class WorldEmulation : MonoBehaviour {
 
 		}
 		//---------Platform_1
-		RM2 = new ResetMeteors[_UART_UNT];
+		RM2 = new ResetMeteors[POOL_SIZE];
 
-		PL2 = new GameObject[_UART_UNT];
+		PL2 = new GameObject[POOL_SIZE];
 		Object Platform_1 = Resources.Load("Platform_1");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			PL2[i] = Instantiate(Platform_1) as GameObject;
 			RM2[i] = PL2[i].GetComponent<ResetMeteors>();
 
@@ -248,12 +248,12 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//---------Platform_2
-		RM3 = new ResetMeteors[_UART_UNT];
+		RM3 = new ResetMeteors[POOL_SIZE];
 
-		PL3 = new GameObject[_UART_UNT];
+		PL3 = new GameObject[POOL_SIZE];
 		Object Platform_2 = Resources.Load("Platform_2");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			PL3[i] = Instantiate(Platform_2) as GameObject;
 			RM3[i] = PL3[i].GetComponent<ResetMeteors>();
 
@@ -262,12 +262,12 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//---------Platform_3
-		RM4 = new ResetMeteors[_UART_UNT];
+		RM4 = new ResetMeteors[POOL_SIZE];
 
-		PL4 = new GameObject[_UART_UNT];
+		PL4 = new GameObject[POOL_SIZE];
 		Object Platform_3 = Resources.Load("Platform_3");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			PL4[i] = Instantiate(Platform_3) as GameObject;
 			RM4[i] = PL4[i].GetComponent<ResetMeteors>();
 
@@ -276,12 +276,12 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//---------Platform_4
-		RM5 = new ResetMeteors[_UART_UNT];
+		RM5 = new ResetMeteors[POOL_SIZE];
 
-		PL5 = new GameObject[_UART_UNT];
+		PL5 = new GameObject[POOL_SIZE];
 		Object Platform_4 = Resources.Load("Platform_4");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			PL5[i] = Instantiate(Platform_4) as GameObject;
 			RM5[i] = PL5[i].GetComponent<ResetMeteors>();
 
@@ -290,12 +290,12 @@ public class WorldEmulation : MonoBehaviour {
 		}
 
 		//---------Platform_5
-		RM6 = new ResetMeteors[_UART_UNT];
+		RM6 = new ResetMeteors[POOL_SIZE];
 
-		PL6 = new GameObject[_UART_UNT];
+		PL6 = new GameObject[POOL_SIZE];
 		Object Platform_5 = Resources.Load("Platform_5");
 
-		for(int i=0; i< _UART_UNT; i++){
+		for(int i=0; i< POOL_SIZE; i++){
 			PL6[i] = Instantiate(Platform_5) as GameObject;
 			RM6[i] = PL6[i].GetComponent<ResetMeteors>();
 
@@ -314,20 +314,20 @@ public class WorldEmulation : MonoBehaviour {
 
 		W_2 *= 2.5f;
 
-		--er4242____1;
-		--er4242____2;
-		--er4242____3;
-		--er4242____4;
-		--er4242____5;
-		--er4242____6;
-		--er4242____B;
-		--er4242____7;
-		--er4242_______1;
-		--er4242_______2;
-		--er4242_______3;
-		--er4242_______4;
-		--er4242_______5;
-		--er4242_______6;
+		--lastFreeE1;
+		--lastFreeE2;
+		--lastFreeE3;
+		--lastFreeE4;
+		--lastFreeE5;
+		--lastFreeE6;
+		--lastFreeB;
+		--lastFreeE7;
+		--lastFreePL1;
+		--lastFreePL2;
+		--lastFreePL3;
+		--lastFreePL4;
+		--lastFreePL5;
+		--lastFreePL6;
 
 		PL = new DATA[33];
 
@@ -344,8 +344,8 @@ public class WorldEmulation : MonoBehaviour {
 		PL[0].VB[0].Set(3.55f, -0.1f, 0);
 		PL[0].VB[1].Set(0, 0, 0);
 
-		PL[1].E1 = new GameObject[1];;
-		PL[1].VE1 = new Vector3[1];;
+		PL[1].E1 = new GameObject[1];
+		PL[1].VE1 = new Vector3[1];
 
 		PL[1].VE1[0].Set(-3.4f, 1.95f, 0);
 
@@ -586,22 +586,22 @@ public class WorldEmulation : MonoBehaviour {
 		PL[11].VB[3].Set(0, 0, 0);
 		PL[11].VB[4].Set(-2, -0.8f, 0);
 
-		PL[_UART_UNT].E7 = new GameObject[1];
-		PL[_UART_UNT].VE7 = new Vector3[1];
+		PL[12].E7 = new GameObject[1];
+		PL[12].VE7 = new Vector3[1];
 
-		PL[_UART_UNT].VE7[0].Set(-2, 2, 0);
+		PL[12].VE7[0].Set(-2, 2, 0);
 
-		PL[_UART_UNT].PL1 = new GameObject[1];
-		PL[_UART_UNT].VPL1 = new Vector3[1];
+		PL[12].PL1 = new GameObject[1];
+		PL[12].VPL1 = new Vector3[1];
 
-		PL[_UART_UNT].VPL1[0].Set(0, -4.58f, 0);
+		PL[12].VPL1[0].Set(0, -4.58f, 0);
 
-		PL[_UART_UNT].B = new GameObject[3];
-		PL[_UART_UNT].VB = new Vector3[3];
+		PL[12].B = new GameObject[3];
+		PL[12].VB = new Vector3[3];
 
-		PL[_UART_UNT].VB[0].Set(-5, -1, 0);
-		PL[_UART_UNT].VB[1].Set(-2.5f, -2, 0);
-		PL[_UART_UNT].VB[2].Set(0.2f, -2.5f, 0);
+		PL[12].VB[0].Set(-5, -1, 0);
+		PL[12].VB[1].Set(-2.5f, -2, 0);
+		PL[12].VB[2].Set(0.2f, -2.5f, 0);
 
 		PL[13].E3 = new GameObject[6];
 		PL[13].VE3 = new Vector3[6];
@@ -1186,14 +1186,14 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE1.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				E1[er4242____1].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE1[i];
-				E1[er4242____1].SetActive(true);
+				E1[lastFreeE1].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE1[i];
+				E1[lastFreeE1].SetActive(true);
 
-				PL[getResIndex[returnResIndex]].E1[i] = E1[er4242____1];
+				PL[getResIndex[returnResIndex]].E1[i] = E1[lastFreeE1];
 				PL[getResIndex[returnResIndex]].E1[i].GetComponent<EEE_KILL>().rest();
 
-				E1[er4242____1] = null;
-				--er4242____1;
+				E1[lastFreeE1] = null;
+				--lastFreeE1;
 			}
 		}
 		//================================================2
@@ -1201,18 +1201,18 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE2.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				E2[er4242____2].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE2[i];
-				E2[er4242____2].SetActive(true);
+				E2[lastFreeE2].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE2[i];
+				E2[lastFreeE2].SetActive(true);
 
-				PL[getResIndex[returnResIndex]].E2[i] = E2[er4242____2];
+				PL[getResIndex[returnResIndex]].E2[i] = E2[lastFreeE2];
 				PL[getResIndex[returnResIndex]].E2[i].GetComponent<EEE_KILL>().rest();
 				
 				if (plCon.GetCurrentSessionPoints() > ON_MOVE_DIST){
 					PL[getResIndex[returnResIndex]].E2[i].GetComponent<EEE_KILL>().setHardMotion();
 				}
 				
-				E2[er4242____2] = null;
-				--er4242____2;
+				E2[lastFreeE2] = null;
+				--lastFreeE2;
 			}
 		}
 		//================================================3
@@ -1220,18 +1220,18 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE3.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				E3[er4242____3].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE3[i];
-				E3[er4242____3].SetActive(true);
+				E3[lastFreeE3].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE3[i];
+				E3[lastFreeE3].SetActive(true);
 
-				PL[getResIndex[returnResIndex]].E3[i] = E3[er4242____3];
+				PL[getResIndex[returnResIndex]].E3[i] = E3[lastFreeE3];
 				PL[getResIndex[returnResIndex]].E3[i].GetComponent<EEE_KILL>().rest();
 				
 				if (plCon.GetCurrentSessionPoints() > ON_MOVE_DIST){
 					PL[getResIndex[returnResIndex]].E3[i].GetComponent<EEE_KILL>().setHardMotion();
 				}
 				
-				E3[er4242____3] = null;
-				--er4242____3;
+				E3[lastFreeE3] = null;
+				--lastFreeE3;
 			}
 		}
 		//================================================4
@@ -1239,15 +1239,15 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE4.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				E4[er4242____4].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE4[i];
-				E4[er4242____4].transform.eulerAngles =  PL[getResIndex[returnResIndex]].VE4_AN[i];
-				E4[er4242____4].GetComponent<Enemy4Behaviour>().angVel = PL[getResIndex[returnResIndex]].VE4_A_V[i];
-				E4[er4242____4].SetActive(true);
+				E4[lastFreeE4].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE4[i];
+				E4[lastFreeE4].transform.eulerAngles =  PL[getResIndex[returnResIndex]].VE4_AN[i];
+				E4[lastFreeE4].GetComponent<Enemy4Behaviour>().angVel = PL[getResIndex[returnResIndex]].VE4_A_V[i];
+				E4[lastFreeE4].SetActive(true);
 
-				PL[getResIndex[returnResIndex]].E4[i] = E4[er4242____4];
+				PL[getResIndex[returnResIndex]].E4[i] = E4[lastFreeE4];
 				
-				E4[er4242____4] = null;
-				--er4242____4;
+				E4[lastFreeE4] = null;
+				--lastFreeE4;
 			}
 		}
 		//================================================5
@@ -1255,13 +1255,13 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE5.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				E5[er4242____5].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE5[i];
-				E5[er4242____5].SetActive(true);
+				E5[lastFreeE5].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE5[i];
+				E5[lastFreeE5].SetActive(true);
 
-				PL[getResIndex[returnResIndex]].E5[i] = E5[er4242____5];
+				PL[getResIndex[returnResIndex]].E5[i] = E5[lastFreeE5];
 				
-				E5[er4242____5] = null;
-				--er4242____5;
+				E5[lastFreeE5] = null;
+				--lastFreeE5;
 			}
 		}
 		//================================================6
@@ -1269,17 +1269,17 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE6.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				E6[er4242____6].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE6[i];
-				E6[er4242____6].SetActive(true);
+				E6[lastFreeE6].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE6[i];
+				E6[lastFreeE6].SetActive(true);
 
-				PL[getResIndex[returnResIndex]].E6[i] = E6[er4242____6];
+				PL[getResIndex[returnResIndex]].E6[i] = E6[lastFreeE6];
 				PL[getResIndex[returnResIndex]].E6[i].GetComponent<EEE_KILL>().rest();
 				if (plCon.GetCurrentSessionPoints() > ON_MOVE_DIST){
 					PL[getResIndex[returnResIndex]].E6[i].GetComponent<EEE_KILL>().setHardMotion();
 				}
 				
-				E6[er4242____6] = null;
-				--er4242____6;
+				E6[lastFreeE6] = null;
+				--lastFreeE6;
 			}
 		}
 		//================================================B
@@ -1287,16 +1287,16 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VB.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				B[er4242____B].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VB[i];
+				B[lastFreeB].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VB[i];
 				if(Random.Range(0, 10) < 7){
-					B[er4242____B].SetActive(true);
+					B[lastFreeB].SetActive(true);
 				}
 
-				PL[getResIndex[returnResIndex]].B[i] = B[er4242____B];
+				PL[getResIndex[returnResIndex]].B[i] = B[lastFreeB];
 				PL[getResIndex[returnResIndex]].B[i].GetComponent<BonusBehaviour>().resetBonusToPlace();
 				
-				B[er4242____B] = null;
-				--er4242____B;
+				B[lastFreeB] = null;
+				--lastFreeB;
 			}
 		}
 		//================================================7
@@ -1304,13 +1304,13 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE7.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				E7[er4242____7].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE7[i];
-				E7[er4242____7].SetActive(true);
+				E7[lastFreeE7].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VE7[i];
+				E7[lastFreeE7].SetActive(true);
 
-				PL[getResIndex[returnResIndex]].E7[i] = E7[er4242____7];
+				PL[getResIndex[returnResIndex]].E7[i] = E7[lastFreeE7];
 				
-				E7[er4242____7] = null;
-				--er4242____7;
+				E7[lastFreeE7] = null;
+				--lastFreeE7;
 			}
 		}
 
@@ -1319,14 +1319,14 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL1.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				PL1[er4242_______1].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL1[i];
-				PL1[er4242_______1].SetActive(true);
-				RM1[er4242_______1].ResetSpear();
+				PL1[lastFreePL1].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL1[i];
+				PL1[lastFreePL1].SetActive(true);
+				RM1[lastFreePL1].ResetSpear();
 				
-				PL[getResIndex[returnResIndex]].PL1[i] = PL1[er4242_______1];
+				PL[getResIndex[returnResIndex]].PL1[i] = PL1[lastFreePL1];
 				
-				PL1[er4242_______1] = null;
-				--er4242_______1;
+				PL1[lastFreePL1] = null;
+				--lastFreePL1;
 			}
 		}
 		
@@ -1335,14 +1335,14 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL2.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				PL2[er4242_______2].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL2[i];
-				PL2[er4242_______2].SetActive(true);
-				RM2[er4242_______2].ResetSpear();
+				PL2[lastFreePL2].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL2[i];
+				PL2[lastFreePL2].SetActive(true);
+				RM2[lastFreePL2].ResetSpear();
 				
-				PL[getResIndex[returnResIndex]].PL2[i] = PL2[er4242_______2];
+				PL[getResIndex[returnResIndex]].PL2[i] = PL2[lastFreePL2];
 				
-				PL2[er4242_______2] = null;
-				--er4242_______2;
+				PL2[lastFreePL2] = null;
+				--lastFreePL2;
 			}
 		}
 		//================================================PL3
@@ -1350,14 +1350,14 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL3.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				PL3[er4242_______3].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL3[i];
-				PL3[er4242_______3].SetActive(true);
-				RM3[er4242_______3].ResetSpear();
+				PL3[lastFreePL3].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL3[i];
+				PL3[lastFreePL3].SetActive(true);
+				RM3[lastFreePL3].ResetSpear();
 				
-				PL[getResIndex[returnResIndex]].PL3[i] = PL3[er4242_______3];
+				PL[getResIndex[returnResIndex]].PL3[i] = PL3[lastFreePL3];
 				
-				PL3[er4242_______3] = null;
-				--er4242_______3;
+				PL3[lastFreePL3] = null;
+				--lastFreePL3;
 			}
 		}
 		//================================================PL4
@@ -1365,14 +1365,14 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL4.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				PL4[er4242_______4].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL4[i];
-				PL4[er4242_______4].SetActive(true);
-				RM4[er4242_______4].ResetSpear();
+				PL4[lastFreePL4].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL4[i];
+				PL4[lastFreePL4].SetActive(true);
+				RM4[lastFreePL4].ResetSpear();
 				
-				PL[getResIndex[returnResIndex]].PL4[i] = PL4[er4242_______4];
+				PL[getResIndex[returnResIndex]].PL4[i] = PL4[lastFreePL4];
 				
-				PL4[er4242_______4] = null;
-				--er4242_______4;
+				PL4[lastFreePL4] = null;
+				--lastFreePL4;
 			}
 		}
 		//================================================PL5
@@ -1380,14 +1380,14 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL5.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				PL5[er4242_______5].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL5[i];
-				PL5[er4242_______5].SetActive(true);
-				RM5[er4242_______5].ResetSpear();
+				PL5[lastFreePL5].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL5[i];
+				PL5[lastFreePL5].SetActive(true);
+				RM5[lastFreePL5].ResetSpear();
 				
-				PL[getResIndex[returnResIndex]].PL5[i] = PL5[er4242_______5];
+				PL[getResIndex[returnResIndex]].PL5[i] = PL5[lastFreePL5];
 				
-				PL5[er4242_______5] = null;
-				--er4242_______5;
+				PL5[lastFreePL5] = null;
+				--lastFreePL5;
 			}
 		}
 		//================================================PL6
@@ -1395,14 +1395,14 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL6.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				PL6[er4242_______6].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL6[i];
-				PL6[er4242_______6].SetActive(true);
-				RM6[er4242_______6].ResetSpear();
+				PL6[lastFreePL6].transform.position = tmpGetDispl + PL[getResIndex[returnResIndex]].VPL6[i];
+				PL6[lastFreePL6].SetActive(true);
+				RM6[lastFreePL6].ResetSpear();
 				
-				PL[getResIndex[returnResIndex]].PL6[i] = PL6[er4242_______6];
+				PL[getResIndex[returnResIndex]].PL6[i] = PL6[lastFreePL6];
 				
-				PL6[er4242_______6] = null;
-				--er4242_______6;
+				PL6[lastFreePL6] = null;
+				--lastFreePL6;
 			}
 		}
 	}
@@ -1417,11 +1417,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE1.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____1;
+				++lastFreeE1;
 				
 				PL[getResIndex[returnResIndex]].E1[i].transform.position = stPos;
 				
-				E1[er4242____1] = PL[getResIndex[returnResIndex]].E1[i];
+				E1[lastFreeE1] = PL[getResIndex[returnResIndex]].E1[i];
 			}
 		}
 
@@ -1430,11 +1430,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE2.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____2;
+				++lastFreeE2;
 				
 				PL[getResIndex[returnResIndex]].E2[i].transform.position = stPos;
 				
-				E2[er4242____2] = PL[getResIndex[returnResIndex]].E2[i];
+				E2[lastFreeE2] = PL[getResIndex[returnResIndex]].E2[i];
 			}
 		}
 		//================================================3
@@ -1442,11 +1442,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE3.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____3;
+				++lastFreeE3;
 				
 				PL[getResIndex[returnResIndex]].E3[i].transform.position = stPos;
 				
-				E3[er4242____3] = PL[getResIndex[returnResIndex]].E3[i];
+				E3[lastFreeE3] = PL[getResIndex[returnResIndex]].E3[i];
 			}
 		}
 		//================================================4
@@ -1454,10 +1454,10 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE4.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____4;
+				++lastFreeE4;
 				
 				PL[getResIndex[returnResIndex]].E4[i].SetActive(false);
-				E4[er4242____4] = PL[getResIndex[returnResIndex]].E4[i];
+				E4[lastFreeE4] = PL[getResIndex[returnResIndex]].E4[i];
 			}
 		}
 		//================================================5
@@ -1465,10 +1465,10 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE5.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____5;
+				++lastFreeE5;
 				
 				PL[getResIndex[returnResIndex]].E5[i].SetActive(false);
-				E5[er4242____5] = PL[getResIndex[returnResIndex]].E5[i];
+				E5[lastFreeE5] = PL[getResIndex[returnResIndex]].E5[i];
 			}
 		}
 		//================================================6
@@ -1476,11 +1476,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE6.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____6;
+				++lastFreeE6;
 				
 				PL[getResIndex[returnResIndex]].E6[i].transform.position = stPos;
 				
-				E6[er4242____6] = PL[getResIndex[returnResIndex]].E6[i];
+				E6[lastFreeE6] = PL[getResIndex[returnResIndex]].E6[i];
 			}
 		}
 		//================================================B
@@ -1488,12 +1488,12 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VB.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____B;
+				++lastFreeB;
 				
 				PL[getResIndex[returnResIndex]].B[i].SetActive(false);
 				PL[getResIndex[returnResIndex]].B[i].transform.position = stPos;
 				
-				B[er4242____B] = PL[getResIndex[returnResIndex]].B[i];
+				B[lastFreeB] = PL[getResIndex[returnResIndex]].B[i];
 			}
 		}
 		//================================================7
@@ -1501,11 +1501,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VE7.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242____7;
+				++lastFreeE7;
 				
 				PL[getResIndex[returnResIndex]].E7[i].transform.position = stPos;
 				
-				E7[er4242____7] = PL[getResIndex[returnResIndex]].E7[i];
+				E7[lastFreeE7] = PL[getResIndex[returnResIndex]].E7[i];
 			}
 		}
 		
@@ -1514,11 +1514,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL1.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242_______1;
+				++lastFreePL1;
 				
 				PL[getResIndex[returnResIndex]].PL1[i].SetActive(false);
 				
-				PL1[er4242_______1] = PL[getResIndex[returnResIndex]].PL1[i];
+				PL1[lastFreePL1] = PL[getResIndex[returnResIndex]].PL1[i];
 			}
 		}
 		//================================================PL2
@@ -1526,11 +1526,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL2.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242_______2;
+				++lastFreePL2;
 				
 				PL[getResIndex[returnResIndex]].PL2[i].SetActive(false);
 				
-				PL2[er4242_______2] = PL[getResIndex[returnResIndex]].PL2[i];
+				PL2[lastFreePL2] = PL[getResIndex[returnResIndex]].PL2[i];
 			}
 		}
 		//================================================PL3
@@ -1538,11 +1538,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL3.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242_______3;
+				++lastFreePL3;
 				
 				PL[getResIndex[returnResIndex]].PL3[i].SetActive(false);
 				
-				PL3[er4242_______3] = PL[getResIndex[returnResIndex]].PL3[i];
+				PL3[lastFreePL3] = PL[getResIndex[returnResIndex]].PL3[i];
 			}
 		}
 		//================================================PL4
@@ -1550,11 +1550,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL4.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242_______4;
+				++lastFreePL4;
 				
 				PL[getResIndex[returnResIndex]].PL4[i].SetActive(false);
 				
-				PL4[er4242_______4] = PL[getResIndex[returnResIndex]].PL4[i];
+				PL4[lastFreePL4] = PL[getResIndex[returnResIndex]].PL4[i];
 			}
 		}
 		//================================================PL5
@@ -1562,11 +1562,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL5.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242_______5;
+				++lastFreePL5;
 				
 				PL[getResIndex[returnResIndex]].PL5[i].SetActive(false);
 				
-				PL5[er4242_______5] = PL[getResIndex[returnResIndex]].PL5[i];
+				PL5[lastFreePL5] = PL[getResIndex[returnResIndex]].PL5[i];
 			}
 		}
 		//================================================PL6
@@ -1574,11 +1574,11 @@ public class WorldEmulation : MonoBehaviour {
 			l_GO_len = PL[getResIndex[returnResIndex]].VPL6.Length;
 			
 			for(int i = 0; i< l_GO_len; i++){
-				++er4242_______6;
+				++lastFreePL6;
 				
 				PL[getResIndex[returnResIndex]].PL6[i].SetActive(false);
 				
-				PL6[er4242_______6] = PL[getResIndex[returnResIndex]].PL6[i];
+				PL6[lastFreePL6] = PL[getResIndex[returnResIndex]].PL6[i];
 			}
 		}
 		}

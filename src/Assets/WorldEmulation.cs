@@ -80,7 +80,7 @@ public class WorldEmulation : MonoBehaviour {
 	private Quaternion stRot;
 	private bool isFirsON2 = true;
 
-	private int AS = 700;
+	private int nextLiveStarPoints = MAX_COUNT_LIVE;
 
 	private GameObject LiveStar;
 	private BonusBehaviour LiveStarBB;
@@ -1144,18 +1144,18 @@ public class WorldEmulation : MonoBehaviour {
 			curIndex = returnResIndex;
 		}
 
-		if (plCon.GetCurrentSessionPoints()/AS > 0){
-			AS = plCon.GetCurrentSessionPoints()/MAX_COUNT_LIVE*MAX_COUNT_LIVE+MAX_COUNT_LIVE;
+		if (plCon.GetCurrentSessionPoints()/nextLiveStarPoints > 0){
+			nextLiveStarPoints = plCon.GetCurrentSessionPoints()/MAX_COUNT_LIVE*MAX_COUNT_LIVE+MAX_COUNT_LIVE;
 
 			LiveStar.SetActive(true);
 			LiveStarBB.resetBonusToPlace();
 
-			Vector3 t7  = Camera.main.transform.position;
-			t7.z = 0;
-			t7.x += W_2;
-			t7 += new Vector3(Random.Range(-2, 2), Random.Range(-1, 1), 0);
+			Vector3 liveStarPos  = Camera.main.transform.position;
+			liveStarPos.z = 0;
+			liveStarPos.x += W_2;
+			liveStarPos += new Vector3(Random.Range(-2, 2), Random.Range(-1, 1), 0);
 
-			LiveStar.transform.position = t7;
+			LiveStar.transform.position = liveStarPos;
 		}
 	}
 //=========================================================
@@ -1607,12 +1607,12 @@ public class WorldEmulation : MonoBehaviour {
 		setFirstPanels();
 
 		LiveStar.SetActive(false);
-		AS = MAX_COUNT_LIVE;
+		nextLiveStarPoints = MAX_COUNT_LIVE;
 	}
 
 	public void resetOnly(){
 		startGame();
 
-		AS = plCon.GetCurrentSessionPoints()/MAX_COUNT_LIVE*MAX_COUNT_LIVE+MAX_COUNT_LIVE;
+		nextLiveStarPoints = plCon.GetCurrentSessionPoints()/MAX_COUNT_LIVE*MAX_COUNT_LIVE+MAX_COUNT_LIVE;
 	}
 }

@@ -99,8 +99,7 @@ public class Indicator : MonoBehaviour {
 			isB -= 2;
 		} 
 		if(isFly && currentHideIndex < MAX_INDEX - 2) {
-			bool o = oneStepTime > 0.0F;
-			if(!o) {
+			if(oneStepTime <= 0.0F) {
 				currentHideIndex++;
 				if(currentHideIndex == 4) {
 					Transform tt = transform.parent.parent.FindChild("ScreenComponentsCanvas_").FindChild("LowFuelIndicator");
@@ -114,8 +113,7 @@ public class Indicator : MonoBehaviour {
 			}
 		}
 		if(currentHideIndexOld != currentHideIndex) {
-			bool o2 = oneStepTime < MAX_STEP_TIME;
-			if(currentHideIndex > - 1 && !o2 ) {
+			if(currentHideIndex > - 1 && oneStepTime >= MAX_STEP_TIME) {
 				anim.SetBool(str[currentHideIndex], false);
 				currentHideIndex--;
 				oneStepTime = 0;

@@ -1082,8 +1082,6 @@ public class PlayerController : MonoBehaviour {
     {
         if (AllowTapControlButtons())
         {
-            float Acceleration = GetAccelerationCurrent();
-
             if (!GetCeilContactState())
             {
                 GetComponent<Rigidbody2D>().AddForce(new Vector2(30.0f + GetAccelerationCurrent(), 150f + GetAccelerationCurrent() * 3.5f));

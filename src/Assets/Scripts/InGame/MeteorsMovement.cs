@@ -115,9 +115,7 @@ public class MeteorsMovement : MonoBehaviour
 
     private void ObjectsOutOfBounds()
     {
-        Vector3 x = gameObject.transform.position;
-
-        if ((x.y > 7.6f && GetDesiredVelocity().y > 0) || (gameObject.transform.position.y < -7.6f && GetDesiredVelocity().y < 0))
+        if ((gameObject.transform.position.y > 7.6f && GetDesiredVelocity().y > 0) || (gameObject.transform.position.y < -7.6f && GetDesiredVelocity().y < 0))
         {
             SetDesiredVelocity(-GetDesiredVelocity());
         }

@@ -20,7 +20,6 @@ public class GameCenter : MonoBehaviour {
 		long prevscore = gameBestScoreF;
 		if(score > prevscore)
 		{
-			string k = scoreKeyF;
 			gameBestScoreF = score;
 			Debug.Log("isOnTime is " + isOnTime + " reported");
 		} else 
